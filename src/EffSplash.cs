@@ -78,9 +78,8 @@ public class EffSplash : Effectunit
         if (!isStart || !isOK)
             return;
         Color col = _sprite.color;
-        // speed is subtracted from alpha every frame, not scaled by time; with speed 5 alpha drops
-        // below 0.1 on the first fading frame.
-        col.a -= speed;
+        // Fades at speed per second; with speed 5 alpha goes from 1 to 0.1 in 0.18 s.
+        col.a -= speed * Time.deltaTime;
         _sprite.color = col;
         // Recovers once alpha reaches 0.1 or less, and clears isOK so it is recovered only once.
         if (_sprite.color.a <= 0.1)

@@ -43,9 +43,9 @@ public class ReckonTime : MonoBehaviour
     /// </summary>
     public static int TimeDiffer(DateTime time)
     {
-        int minute = RealTime.Minute;
+        int minute = time.Minute < RealTime.Minute ? time.Minute + 60 : time.Minute;
         int second = 0;
-        while (time.Minute > RealTime.Minute)
+        while (minute > RealTime.Minute)
         {
             minute--;
             second += 60;
@@ -56,7 +56,8 @@ public class ReckonTime : MonoBehaviour
         }
         else
         {
-            second = second + (time.Second + (60 - RealTime.Second));
+            // The last minute counted above is only partly over, so its 60 give way to this.
+            second = second - 60 + (time.Second + (60 - RealTime.Second));
         }
         return second;
     }

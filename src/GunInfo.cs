@@ -1,0 +1,7 @@
+/// <summary>
+/// Entry of ReckonTime.CacheGun.
+/// </summary>
+[System.Serializable]
+public class GunInfo
+{
+}

@@ -42,14 +42,7 @@ public static class GetAllData
     /// </summary>
     public static void SaveGameData(GDEUserDataData data)
     {
-        if (GameData.Count == 0)
-        {
-            GameData.Add(data);
-        }
-        else
-        {
-            GameData[0] = data;
-        }
+        GameData[0] = data;
         PlayerPrefs.Save();
     }
 

@@ -8,19 +8,13 @@ namespace DarkTonic.MasterAudio
 {
     public static class MasterAudio
     {
-        static float masterVolumeLevel = 1f;
-
         /// <summary>The master volume, 0 (silent) to 1.</summary>
-        public static float MasterVolumeLevel
-        {
-            get { return masterVolumeLevel; }
-            set { masterVolumeLevel = value; }
-        }
+        public static float MasterVolumeLevel { get; set; } = 1f;
 
         public static void PlaySound(string sType)
         {
             Debug.Log("MasterAudio: play \"" + sType + "\" at volume "
-                + masterVolumeLevel.ToString(CultureInfo.InvariantCulture));
+                + MasterVolumeLevel.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

@@ -30,11 +30,6 @@ public class AndroidCamera
     /// <summary>Writes &lt;name&gt;.png (the texture's PNG) into the gallery folder.</summary>
     public void SaveImageToGallery(Texture2D texture, string name)
     {
-        if (texture == null)
-        {
-            Debug.Log("AndroidCamera: SaveImageToGallery " + name + ": no texture, nothing saved");
-            return;
-        }
         Directory.CreateDirectory(GalleryPath);
         string path = Path.Combine(GalleryPath, name + ".png");
         File.WriteAllBytes(path, texture.EncodeToPNG());
@@ -73,8 +68,7 @@ public static class AndroidSocialGate
 {
     public static void StartShareIntent(string caption, string message, Texture2D texture, string packageNamePattern = "")
     {
-        string image = texture == null ? "no image" : "image " + texture.width + "x" + texture.height;
-        Debug.Log("AndroidSocialGate: share \"" + caption + "\" \"" + message + "\" with " + image
+        Debug.Log("AndroidSocialGate: share \"" + caption + "\" \"" + message + "\" with " + (texture == null ? "no image" : "image " + texture.width + "x" + texture.height)
             + " to package \"" + packageNamePattern + "\"");
     }
 }

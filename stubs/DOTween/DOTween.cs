@@ -15,15 +15,11 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        internal static bool useSafeMode = true;
-        internal static LogBehaviour logBehaviour = LogBehaviour.ErrorsOnly;
         static readonly List<Tween> running = new List<Tween>();
         static DOTweenComponent host;
 
         public static void Init(bool recycleAllByDefault, bool useSafeMode, LogBehaviour logBehaviour)
         {
-            DOTween.useSafeMode = useSafeMode;
-            DOTween.logBehaviour = logBehaviour;
             EnsureHost();
         }
 
@@ -62,18 +58,7 @@ namespace DG.Tweening
         {
             foreach (Tween t in running.ToArray())
             {
-                bool done;
-                try
-                {
-                    done = t.Advance(deltaTime);
-                }
-                catch (Exception e) when (useSafeMode)
-                {
-                    if (logBehaviour != LogBehaviour.ErrorsOnly)
-                        Debug.Log("DOTween safe mode: tween killed after " + e.GetType().Name + ": " + e.Message);
-                    done = true;
-                }
-                if (done)
+                if (t.Advance(deltaTime))
                     running.Remove(t);
             }
         }

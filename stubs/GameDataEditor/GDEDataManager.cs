@@ -15,34 +15,23 @@ namespace GameDataEditor
 
         /// <summary>
         /// Reads Resources/&lt;name&gt;.json beside the built game (a rooted name reads that file)
-        /// and replaces the records held. False, with no records, when it cannot be read.
+        /// and replaces the records held.
         /// </summary>
         public static bool Init(string name)
         {
             records = new Dictionary<string, Dictionary<string, object>>();
             string path = Path.Combine(Application.dataPath, "Resources", name + ".json");
-            try
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path)))
             {
-                using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path)))
+                foreach (JsonProperty record in doc.RootElement.EnumerateObject())
                 {
-                    foreach (JsonProperty record in doc.RootElement.EnumerateObject())
-                    {
-                        if (record.Value.ValueKind != JsonValueKind.Object) continue;
-                        Dictionary<string, object> fields = new Dictionary<string, object>();
-                        foreach (JsonProperty field in record.Value.EnumerateObject())
-                            fields[field.Name] = ToValue(field.Value);
-                        records[record.Name] = fields;
-                    }
+                    Dictionary<string, object> fields = new Dictionary<string, object>();
+                    foreach (JsonProperty field in record.Value.EnumerateObject())
+                        fields[field.Name] = ToValue(field.Value);
+                    records[record.Name] = fields;
                 }
-                return true;
             }
-            catch (System.Exception e) when (e is IOException || e is JsonException
-                || e is System.UnauthorizedAccessException || e is System.InvalidOperationException)
-            {
-                records.Clear();
-                Debug.Log("GDEDataManager: cannot read data file " + path + ": " + e.Message);
-                return false;
-            }
+            return true;
         }
 
         static object ToValue(JsonElement e)
@@ -54,18 +43,8 @@ namespace GameDataEditor
                 case JsonValueKind.String: return e.GetString();
                 case JsonValueKind.Number:
                     int i;
-                    long l;
                     if (e.TryGetInt32(out i)) return i;
-                    if (e.TryGetInt64(out l)) return l;
                     return e.GetDouble();
-                case JsonValueKind.Array:
-                    List<object> list = new List<object>();
-                    foreach (JsonElement item in e.EnumerateArray()) list.Add(ToValue(item));
-                    return list;
-                case JsonValueKind.Object:
-                    Dictionary<string, object> dict = new Dictionary<string, object>();
-                    foreach (JsonProperty p in e.EnumerateObject()) dict[p.Name] = ToValue(p.Value);
-                    return dict;
                 default: return null;
             }
         }
@@ -74,7 +53,7 @@ namespace GameDataEditor
         public static bool Get(string key, out Dictionary<string, object> dict)
         {
             Dictionary<string, object> found;
-            if (key != null && records.TryGetValue(key, out found))
+            if (records.TryGetValue(key, out found))
             {
                 dict = new Dictionary<string, object>(found);
                 return true;
@@ -118,10 +97,9 @@ namespace GameDataEditor
             return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetString(key) : defaultValue;
         }
 
-        /// <summary>PlayerPrefs holds no null: null is saved as empty text.</summary>
         public static void SetString(string key, string value)
         {
-            PlayerPrefs.SetString(key, value ?? string.Empty);
+            PlayerPrefs.SetString(key, value);
         }
 
         /// <summary>Deletes the saved "&lt;itemName&gt;_&lt;fieldName&gt;", so reads fall back to the default.</summary>

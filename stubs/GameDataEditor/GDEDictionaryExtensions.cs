@@ -14,9 +14,9 @@ namespace GameDataEditor
             value = false;
             object raw;
             if (!TryGetRaw(dict, key, out raw)) return false;
-            if (raw is bool) { value = (bool)raw; return true; }
-            if (IsNumber(raw)) { value = Convert.ToDouble(raw, CultureInfo.InvariantCulture) != 0; return true; }
-            return false;
+            if (!(raw is bool)) return false;
+            value = (bool)raw;
+            return true;
         }
 
         public static bool TryGetInt(this Dictionary<string, object> dict, string key, out int value)
@@ -24,15 +24,8 @@ namespace GameDataEditor
             value = 0;
             object raw;
             if (!TryGetRaw(dict, key, out raw) || !IsNumber(raw)) return false;
-            try
-            {
-                value = Convert.ToInt32(raw, CultureInfo.InvariantCulture);
-                return true;
-            }
-            catch (OverflowException)
-            {
-                return false;
-            }
+            value = Convert.ToInt32(raw, CultureInfo.InvariantCulture);
+            return true;
         }
 
         public static bool TryGetFloat(this Dictionary<string, object> dict, string key, out float value)
@@ -49,29 +42,19 @@ namespace GameDataEditor
             value = null;
             object raw;
             if (!TryGetRaw(dict, key, out raw)) return false;
-            if (raw == null || raw is string) { value = (string)raw; return true; }
-            return false;
+            value = raw as string;
+            return value != null;
         }
 
         static bool TryGetRaw(Dictionary<string, object> dict, string key, out object raw)
         {
             raw = null;
-            return dict != null && key != null && dict.TryGetValue(key, out raw);
+            return dict != null && dict.TryGetValue(key, out raw);
         }
 
         static bool IsNumber(object raw)
         {
-            switch (Convert.GetTypeCode(raw))
-            {
-                case TypeCode.SByte: case TypeCode.Byte:
-                case TypeCode.Int16: case TypeCode.UInt16:
-                case TypeCode.Int32: case TypeCode.UInt32:
-                case TypeCode.Int64: case TypeCode.UInt64:
-                case TypeCode.Single: case TypeCode.Double: case TypeCode.Decimal:
-                    return true;
-                default:
-                    return false;
-            }
+            return raw is int || raw is double;
         }
     }
 }

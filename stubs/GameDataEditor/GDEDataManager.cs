@@ -64,7 +64,7 @@ namespace GameDataEditor
 
         public static bool GetBool(string key, bool defaultValue)
         {
-            return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetInt(key) != 0 : defaultValue;
+            return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0;
         }
 
         public static void SetBool(string key, bool value)
@@ -74,7 +74,7 @@ namespace GameDataEditor
 
         public static int GetInt(string key, int defaultValue)
         {
-            return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetInt(key) : defaultValue;
+            return PlayerPrefs.GetInt(key, defaultValue);
         }
 
         public static void SetInt(string key, int value)
@@ -84,7 +84,7 @@ namespace GameDataEditor
 
         public static float GetFloat(string key, float defaultValue)
         {
-            return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetFloat(key) : defaultValue;
+            return PlayerPrefs.GetFloat(key, defaultValue);
         }
 
         public static void SetFloat(string key, float value)
@@ -94,7 +94,7 @@ namespace GameDataEditor
 
         public static string GetString(string key, string defaultValue)
         {
-            return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetString(key) : defaultValue;
+            return PlayerPrefs.GetString(key, defaultValue);
         }
 
         public static void SetString(string key, string value)

@@ -13,8 +13,7 @@ namespace GameDataEditor
         {
             value = false;
             object raw;
-            if (!TryGetRaw(dict, key, out raw)) return false;
-            if (!(raw is bool)) return false;
+            if (!TryGetRaw(dict, key, out raw) || !(raw is bool)) return false;
             value = (bool)raw;
             return true;
         }

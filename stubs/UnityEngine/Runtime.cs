@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -48,17 +49,25 @@ namespace UnityEngine
         internal static double now;
         static bool endOfFrame;
 
-        internal static MethodInfo Method(Type type, string name)
+        /// <summary>The instance methods of that name at any access level, the most derived first.</summary>
+        static IEnumerable<MethodInfo> Methods(Type type, string name)
         {
-            if (methods.TryGetValue((type, name), out MethodInfo found)) return found;
-            for (Type t = type; t != null && found == null; t = t.BaseType)
+            for (Type t = type; t != null; t = t.BaseType)
             {
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (m.Name == name && m.GetParameters().Length == 0) { found = m; break; }
+                    if (m.Name == name) yield return m;
                 }
             }
-            return methods[(type, name)] = found;
+        }
+
+        internal static MethodInfo Method(Type type, string name)
+        {
+            if (!methods.TryGetValue((type, name), out MethodInfo found))
+            {
+                found = methods[(type, name)] = Methods(type, name).FirstOrDefault(m => m.GetParameters().Length == 0);
+            }
+            return found;
         }
 
         static void Call(Behaviour b, string name)
@@ -106,20 +115,16 @@ namespace UnityEngine
                 if (!(c is MonoBehaviour)) continue;
                 MethodInfo best = null;
                 object[] args = null;
-                for (Type t = c.GetType(); t != null && best == null; t = t.BaseType)
+                foreach (MethodInfo m in Methods(c.GetType(), name))
                 {
-                    foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    ParameterInfo[] ps = m.GetParameters();
+                    if (value != null && ps.Length == 1 && TryArgument(ps[0].ParameterType, value, out object arg))
                     {
-                        if (m.Name != name) continue;
-                        ParameterInfo[] ps = m.GetParameters();
-                        if (value != null && ps.Length == 1 && TryArgument(ps[0].ParameterType, value, out object arg))
-                        {
-                            best = m;
-                            args = new[] { arg };
-                            break;
-                        }
-                        if (ps.Length == 0 && best == null) best = m;
+                        best = m;
+                        args = new[] { arg };
+                        break;
                     }
+                    if (ps.Length == 0 && best == null) best = m;
                 }
                 if (best == null) continue;
                 received = true;

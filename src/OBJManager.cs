@@ -170,10 +170,10 @@ public class OBJManager<T>
     /// </summary>
     public void ClearPrefab()
     {
-        // Loops over allPrefab's in-use list, while units are taken into UsePrefab's list.
-        for (int i = 0; i < allPrefab._UsePrefabs.Count; i++)
+        // Walks UsePrefab's in-use list backwards, since each removal shortens it.
+        for (int i = UsePrefab._UsePrefabs.Count - 1; i >= 0; i--)
         {
-            UsePrefab.RemoveUsePrefab(allPrefab._UsePrefabs[i]);
+            UsePrefab.RemoveUsePrefab(UsePrefab._UsePrefabs[i]);
         }
     }
 }

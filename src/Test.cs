@@ -26,6 +26,8 @@ public class Test : MonoBehaviour
             // Uses the first camera the device lists. An empty list throws here.
             deviceName = devices[0].name;
             // Resolution and frame rate are requests, and the camera may deliver others.
+            if (webTex != null)
+                webTex.Stop();
             webTex = new WebCamTexture(deviceName, 800, 480, 55);
             webTex.Play();
 

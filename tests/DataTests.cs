@@ -122,6 +122,7 @@ public class DataTests : SceneTest
     [InlineData(3, 50, 20)]
     [InlineData(3, 10, 150)]
     [InlineData(3, 10, 30)]
+    [InlineData(3, 50, 0)]
     [InlineData(59, 50, 20)]
     public async Task TimeDifferGivesTheSecondsWithinAnHour(int minute, int second, int expected)
     {

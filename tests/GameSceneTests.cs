@@ -196,6 +196,9 @@ public class GameSceneTests : SceneTest
         empty.LoadPrefab(3);
         Assert.NotNull(empty.MoveActivatePrefab(3, Vector3.zero, Quaternion.identity));
         Assert.Single(empty.allPrefab._PrefabBase);
+        empty.MoveActivatePrefab(3, Vector3.zero, Quaternion.identity);
+        empty.ClearPrefab();
+        Assert.Empty(empty.UsePrefab._UsePrefabs);
     }
 
     [Fact]

@@ -78,7 +78,7 @@ public class BulletEff : Effectunit
 		}
 		else{
 		    DarkTonic.MasterAudio.MasterAudio.PlaySound("关特效的音效");
-		Effectunit eff =EffManager.instance.MoveActivateEffect(10,transform);
+		EffManager.instance.MoveActivateEffect(10,transform);
 		}
         // Hides the bullet and returns it to its pool after the splash is spawned at its position.
         RecveorEffect();

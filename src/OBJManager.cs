@@ -87,7 +87,7 @@ public class OBJManager<T>
     /// <returns></returns>
     public T CreatePrefab()
     {
-        var eff = Object.Instantiate(PrefabBase,GameManager.Instance.BGpreparePos.transform.position, Quaternion.identity) as GameObject;
+        var eff = Object.Instantiate(PrefabBase,GameManager.Instance.BGpreparePos.transform.position, Quaternion.identity);
 		// Name is prefab name, type and serial number, for example Splash[2][5] for the sixth
 		// instance of type 2.
 		eff.name = PrefabBase.name + "["+PrefabTypeNum+"]" + "[" + allPrefab._PrefabBase.Count + "]";
@@ -159,9 +159,8 @@ public class OBJManager<T>
     /// </summary>
     public void RecoverPrefab(T pre)
     {
-        T obj = pre;
-        allPrefab.RecoverParameter(obj);
-        UsePrefab.RemoveUsePrefab(obj);
+        allPrefab.RecoverParameter(pre);
+        UsePrefab.RemoveUsePrefab(pre);
     }
 	
 	

@@ -18,7 +18,6 @@ public class OrthoCameraSetter : MonoBehaviour {
 	{
         // The camera is framed by the fixed target resolution, not by the actual screen size.
         screenSize_ = new Vector2(targetWidth,targetHeight);
-        Vector2 scrsize = screenSize;
         camera = GetComponent<Camera>();
 		
 		camera.orthographic = true;
@@ -26,12 +25,12 @@ public class OrthoCameraSetter : MonoBehaviour {
 		camera.far = 10000;
 		
 		// Orthographic size is half the visible height; 768 gives 384, one unit per target pixel.
-		camera.orthographicSize = scrsize.y / 2;
+		camera.orthographicSize = screenSize.y / 2;
 		
 		transform = base.transform;
 		
 		// Centres the view on (512, 384) so world coordinates from 0 to 1024 and 0 to 768 fill the
 		// view; z -1500 is within far 10000.
-		transform.position = new Vector3(scrsize.x/2,scrsize.y/2,-1500);
+		transform.position = new Vector3(screenSize.x/2,screenSize.y/2,-1500);
 	}
 }

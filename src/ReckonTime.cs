@@ -69,7 +69,7 @@ public class ReckonTime : MonoBehaviour
             if (exitGameObj == null)
             {
                 SDKManager.Instance().ShowInterstitialAds(SDKManager.InterstitialAdsType.InterstitialHouseAd);
-                exitGameObj = Instantiate(ExitOBJ, Vector3.zero, Quaternion.identity) as GameObject;
+                exitGameObj = Instantiate(ExitOBJ, Vector3.zero, Quaternion.identity);
             }
         }
 

@@ -149,7 +149,7 @@ public class ShootTest : MonoBehaviour
         reloadsound.PlayFireSound();
         UIManager.Instance.Bulletnum.text = bulletball.ToString();
         int id = UnityEngine.Random.Range(0, bulletcolors.Count);
-        Effectunit BulletTail = EffManager.instance.MoveActivateEffect(bulletcolors[id], FireEffPos);
+        EffManager.instance.MoveActivateEffect(bulletcolors[id], FireEffPos);
         Effectunit fire = EffManager.instance.MoveActivateEffect(Effindex, FireEffPos);
         fire.transform.parent = FireEffPos;
         

@@ -15,7 +15,7 @@ namespace UnityEngine
         /// One pool per entry of EffectBase; the list index is the effect type number passed to
         /// MoveActivateEffect and stored in typenum.
         /// </summary>
-        public List<global::OBJManager<global::Effectunit>> allEffects = new List<global::OBJManager<global::Effectunit>>();
+        public List<OBJManager<Effectunit>> allEffects = new List<OBJManager<Effectunit>>();
 
         public static EffManager instance
         {
@@ -40,7 +40,7 @@ namespace UnityEngine
             // the same index.
             for (int i = 0; i < EffectBase.Count; i++)
             {
-                var obj = new global::OBJManager<global::Effectunit>();
+                var obj = new OBJManager<Effectunit>();
                 obj.InitPrefabAttribute(transform, EffectBase[i], EffectRAMnum[i], i);
                 obj.LoadPrefab(i);
                 allEffects.Add(obj);
@@ -50,27 +50,27 @@ namespace UnityEngine
             yield return 0;
         }
 
-        public global::Effectunit MoveActivateEffect(int index, Vector3 pos, Quaternion rato)
+        public Effectunit MoveActivateEffect(int index, Vector3 pos, Quaternion rato)
         {
             // index selects both the pool and the type number; allEffects must already be filled
             // by LoadEffect or this throws.
-            global::Effectunit eff = allEffects[index].MoveActivatePrefab(index, pos, rato);
+            Effectunit eff = allEffects[index].MoveActivatePrefab(index, pos, rato);
             MoveObj(eff.transform, pos, rato);
             ActivatePrefab(eff);
             return eff;
         }
 
-        public global::Effectunit MoveActivateEffect(int index, Vector3 pos, Quaternion rato, float power)
+        public Effectunit MoveActivateEffect(int index, Vector3 pos, Quaternion rato, float power)
         {
-            global::Effectunit eff = allEffects[index].MoveActivatePrefab(index, pos, rato);
+            Effectunit eff = allEffects[index].MoveActivatePrefab(index, pos, rato);
             MoveObj(eff.transform, pos, rato);
             ActivatePrefab(eff, power);
             return eff;
         }
 
-        public global::Effectunit MoveActivateEffect(int index, Transform trans)
+        public Effectunit MoveActivateEffect(int index, Transform trans)
         {
-            global::Effectunit eff = allEffects[index].MoveActivatePrefab(index, trans.position, trans.rotation);
+            Effectunit eff = allEffects[index].MoveActivatePrefab(index, trans.position, trans.rotation);
             MoveObj(eff.transform, trans.position, trans.rotation);
             ActivatePrefab(eff);
             return eff;
@@ -79,7 +79,7 @@ namespace UnityEngine
         /// <summary>
         /// 回收特效
         /// </summary>
-        public void RecoverEffect(global::Effectunit bult)
+        public void RecoverEffect(Effectunit bult)
         {
             // typenum decides which pool takes the object back, so it must match the pool it came
             // from.
@@ -93,7 +93,7 @@ namespace UnityEngine
 
         private void MoveObj(Transform pre)
         {
-            pre.transform.position = global::GameManager.Instance.BGpreparePos.position;
+            pre.transform.position = GameManager.Instance.BGpreparePos.position;
         }
 
         private void MoveObj(Transform pre, Vector3 pos, Quaternion rota)
@@ -102,22 +102,22 @@ namespace UnityEngine
             pre.transform.rotation = rota;
         }
 
-        public void InitPrefab(global::Effectunit pre)
+        public void InitPrefab(Effectunit pre)
         {
             pre.InitEffect();
         }
 
-        public void HidePrefab(global::Effectunit pre)
+        public void HidePrefab(Effectunit pre)
         {
             pre.HideEffect();
         }
 
-        public void ActivatePrefab(global::Effectunit pre)
+        public void ActivatePrefab(Effectunit pre)
         {
             pre.ActivateEffect();
         }
 
-        public void ActivatePrefab(global::Effectunit pre, float power)
+        public void ActivatePrefab(Effectunit pre, float power)
         {
             pre.ActivateEffect(power);
         }

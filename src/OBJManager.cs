@@ -37,7 +37,7 @@ public class OBJManager<T>
         /// <summary>
         /// The index argument is unused; the first matching entry is removed.
         /// </summary>
-        public void RemoveParameter(T1 pre , int b)
+        public void RemoveParameter(T1 pre , int index)
         {
             _Prefabs.Remove(pre);
         }
@@ -72,7 +72,7 @@ public class OBJManager<T>
     /// <summary>
     /// 加载预制件
     /// </summary>
-    public void LoadPrefab(int i1)
+    public void LoadPrefab(int type)
     {
         for (int i = 0; i < PrefabRAMnum; i++)
         {

@@ -5,10 +5,6 @@ using GameDataEditor;
 using System.Collections.Generic;
 using DarkTonic.MasterAudio;
 
-/// <summary>
-/// Repeated Back presses add no second ad or prompt while one exists. Once it is destroyed, Unity's
-/// null check passes again.
-/// </summary>
 public class ReckonTime : MonoBehaviour
 {
     public static DateTime RealTime;
@@ -62,6 +58,10 @@ public class ReckonTime : MonoBehaviour
         return second;
     }
 
+    /// <summary>
+    /// Repeated Back presses add no second ad or prompt while one exists. Once it is destroyed,
+    /// Unity's null check passes again.
+    /// </summary>
     void Update()
     {
         if (Input.GetKeyUp(KeyCode.Escape) && SceneIndex != 2)

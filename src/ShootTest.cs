@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Drives the held gun: draw, burst fire and reload. The drawWeapon, reloading and fireingfalse
+/// Drives the held gun: draw, burst fire and reload. The drawWeapon, reloading and isFireLoop
 /// flags keep these from overlapping.
 /// </summary>
 public class ShootTest : MonoBehaviour
@@ -35,7 +35,7 @@ public class ShootTest : MonoBehaviour
     public Animation anim;
     private bool drawWeapon;
     private bool reloading;
-    private bool fireingfalse;
+    private bool isFireLoop;
     public ReloadSound reloadsound;
     private bool isFire;
     AnimationState shootstate;
@@ -86,9 +86,9 @@ public class ShootTest : MonoBehaviour
 
     public void FireDown()
     {
-        // fireingfalse stays true while a Fire loop runs, so pressing again cannot start a second
+        // isFireLoop stays true while a Fire loop runs, so pressing again cannot start a second
         // loop.
-        if (bulletball <= 0||fireingfalse||reloading )
+        if (bulletball <= 0||isFireLoop||reloading )
         {
             return;
         }
@@ -120,12 +120,12 @@ public class ShootTest : MonoBehaviour
     /// </summary>
     IEnumerator Fire()
     {
-        fireingfalse = true;
+        isFireLoop = true;
         while (isFire) 
         {
             if (bulletball<=0)
             {
-                fireingfalse = false;
+                isFireLoop = false;
                 FireUp();
                 break;
             }
@@ -141,7 +141,7 @@ public class ShootTest : MonoBehaviour
             ShootBullet();
             yield return new WaitForSeconds(Interval);
         }
-        fireingfalse = false;
+        isFireLoop = false;
     }
     public void ShootBullet()
     {
